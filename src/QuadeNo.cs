@@ -107,7 +107,7 @@ namespace NinjaTrader.NinjaScript.Indicators.OBVIVAN
 
                 nCount						= 0;
                 nCurrentBar					= CurrentBar;
-                nVolume						= VOL()[0];
+                nVolume						= 0;
 			}
 
 			if (bNewYorkGap && !bNewYorkSession )
@@ -226,6 +226,11 @@ namespace NinjaTrader.NinjaScript.Indicators.OBVIVAN
 					{
 						nCurrentBar				= CurrentBar;
 						nCount++;
+						if (nRegionCount > nRegionMax)
+						{
+							nRegionCount			= 0;
+						}
+						nRegionCount++;
 					}
 					tEndTime					= Time[0];
 					if (High[0] > dHigh)
@@ -241,16 +246,11 @@ namespace NinjaTrader.NinjaScript.Indicators.OBVIVAN
 					nVolume						+= VOL()[0];
 					Draw.Text(this, "AGV" + nCurrentBar, false, nVolume.ToString(), tStartTime, dHigh, 0, System.Windows.Media.Brushes.White, fPatternFont, TextAlignment.Center, System.Windows.Media.Brushes.Transparent, System.Windows.Media.Brushes.Transparent, 0);
 
-					if (nRegionCount > nRegionMax)
-					{
-						nRegionCount			= 0;
-					}
 					dRegion1					= (dHigh + dLow)/2;
 					if (bShowLondon)
 					{
 						Draw.Line(this, "LSL" + nCurrentBar, false, tStartTime, (dHigh + dLow)/2, tStartTime.AddHours(nProjectAheadInHours), (dHigh + dLow)/2, pMidLineColor, eMidLineStyle, nMidLineWidth);
 					}
-					nRegionCount++;
 				}
 			}
 
