@@ -226,7 +226,7 @@ namespace NinjaTrader.NinjaScript.Indicators.OBVIVAN
 					{
 						nCurrentBar				= CurrentBar;
 						nCount++;
-						if (nRegionCount > nRegionMax)
+						if (nRegionCount >= nRegionMax)
 						{
 							nRegionCount			= 0;
 						}

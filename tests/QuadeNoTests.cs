@@ -141,7 +141,7 @@ public class QuadeNoTests
         Assert.All(Drawn(indicator, "Rectangle"), b => Assert.Equal(1, b.AreaOpacity));
         Assert.All(Drawn(indicator, "Line"), l => Assert.Equal((1, l.StartTime.AddHours(1)), (l.Width, l.EndTime)));
         DrawingTool[] regions 							= Drawn(indicator, "RegionHighlightY");
-        Assert.Equal(new[] { "REG1", "REG2" }, regions.Select(r => r.Tag));	// Region Count 1 keeps the last two
+        Assert.Equal("REG1", Assert.Single(regions).Tag);	// Region Count 1 keeps the last one
         Assert.All(regions, r => Assert.Equal(1, r.AreaOpacity));
     }
 
